@@ -626,8 +626,9 @@ public class MainMenuManager : MonoBehaviour
 			PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") - 15);
 			PlayerPrefs.SetInt("ENERGY", PlayerPrefs.GetInt("ENERGY") + 50);
 			UpdateText();
-			// _BackToMainMenu shows the character again and switches to the main menu, which also
-			// hides the energy shop, since ShowPanel lists it.
+			// Closing the energy shop enables the manager that opening it disabled. _BackToMainMenu
+			// then shows the character again and switches to the main menu.
+			_BackFromEnergyShopButton();
 			_BackToMainMenu();
 		}
 		else
@@ -773,20 +774,6 @@ public class MainMenuManager : MonoBehaviour
 	public void GoldShopActcall()
 	{
 		MusicController.Instance.PlayButtonSound();
-		// Disables the manager of whichever panel is active, the same way opening the energy shop
-		// does. Nothing in this method enables it again.
-		if (weaponShopPanel.activeInHierarchy)
-		{
-			weaponShopPanel.GetComponent<WeaponShopManager>().enabled = false;
-		}
-		if (weaponUpgradePanel.activeInHierarchy)
-		{
-			weaponUpgradePanel.GetComponent<WeaponUpgradeManager>().enabled = false;
-		}
-		if (missionSelectionPanel.activeInHierarchy)
-		{
-			missionSelectionPanel.GetComponent<MissionSelectionManager>().enabled = false;
-		}
 		MusicController.Instance.PlayButtonSound();
 		// Adds 200 gold straight away and refreshes the labels.
 		PlayerPrefs.SetInt("GOLD", PlayerPrefs.GetInt("GOLD") + 200);
@@ -795,18 +782,6 @@ public class MainMenuManager : MonoBehaviour
 	public void CashShopActcall()
 	{
         MusicController.Instance.PlayButtonSound();
-        if (weaponShopPanel.activeInHierarchy)
-        {
-            weaponShopPanel.GetComponent<WeaponShopManager>().enabled = false;
-        }
-        if (weaponUpgradePanel.activeInHierarchy)
-        {
-            weaponUpgradePanel.GetComponent<WeaponUpgradeManager>().enabled = false;
-        }
-        if (missionSelectionPanel.activeInHierarchy)
-        {
-            missionSelectionPanel.GetComponent<MissionSelectionManager>().enabled = false;
-        }
         MusicController.Instance.PlayButtonSound();
         // Adds 10000 cash straight away and refreshes the labels.
         PlayerPrefs.SetInt("CASH", PlayerPrefs.GetInt("CASH") + 10000);

@@ -628,8 +628,8 @@ public class WeaponShopManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// This only refreshes the buttons from PlayerPrefs. The MK16 flag must already be written by
-    /// the caller before this runs, or the buy button stays visible.
+    /// The activity calls this once the MK16 is bought. It stores the MK16 flag, then refreshes
+    /// the buttons from PlayerPrefs.
     /// </summary>
     public void PurchaseUnlockMK16()
     {
@@ -639,12 +639,12 @@ public class WeaponShopManager : MonoBehaviour {
             jo.Call("ChaPing");
         }
 
+        PlayerPrefs.SetInt("MK16", 1);
         InitWeapons();
     }
 
     /// <summary>
-    /// Like PurchaseUnlockMK16, this reads the DragonOv flag that the caller has already stored and
-    /// does not set it.
+    /// Like PurchaseUnlockMK16, this stores the DragonOv flag before it refreshes the buttons.
     /// </summary>
     public void PurchaseUnlockDragonOv()
     {
@@ -654,6 +654,7 @@ public class WeaponShopManager : MonoBehaviour {
             jo.Call("ChaPing");
         }
 
+        PlayerPrefs.SetInt("DragonOv", 1);
         InitWeapons();
     }
 }
