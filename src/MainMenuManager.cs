@@ -60,9 +60,9 @@ public class MainMenuManager : MonoBehaviour
         // Each host call goes through the current Android activity, and the using blocks release
         // the Java references afterwards. The named method has to exist on that activity, and
         // these calls only work on an Android device.
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("Banner");
             }
@@ -256,9 +256,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the CollectFirstTimeRewardButton is pressed
 	public void _CollectFirstTimeRewardButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -280,9 +280,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the PlayButton is pressed
 	public void _PlayButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -309,9 +309,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the SettingButton is pressed
 	public void _SettingButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -370,9 +370,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the QuitButton is pressed
 	public void _QuitButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("END");
             }
@@ -390,9 +390,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the CashShopButton is pressed
 	public void _CashShopButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("CashShop");
             }
@@ -402,9 +402,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the GoldShopButton is pressed
 	public void _GoldShopButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("GoldShop");
             }
@@ -414,9 +414,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the EnergyShopButton is pressed
 	public void _EnergyShopButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -445,9 +445,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the BackFromCashShopButton is pressed
 	public void _BackFromCashShopButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -478,9 +478,9 @@ public class MainMenuManager : MonoBehaviour
 	// This function is called when the BackFromGoldShopButton is pressed
 	public void _BackFromGoldShopButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -533,9 +533,9 @@ public class MainMenuManager : MonoBehaviour
 
 	public void _WeaponShopButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -546,11 +546,11 @@ public class MainMenuManager : MonoBehaviour
 
 	public void _DailyBonusButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject acti = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                acti.Call("ChaPing");
+                activity.Call("ChaPing");
             }
         }
         MusicController.Instance.PlayButtonSound();
@@ -559,11 +559,11 @@ public class MainMenuManager : MonoBehaviour
 
 	public void _SpinWheelButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject acti = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                acti.Call("ChaPing");
+                activity.Call("ChaPing");
             }
         }
         MusicController.Instance.PlayButtonSound();
@@ -572,11 +572,11 @@ public class MainMenuManager : MonoBehaviour
 
 	public void _BackToMainMenu ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject acti = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                acti.Call("ChaPing");
+                activity.Call("ChaPing");
             }
         }
         // The character is turned back on before the main menu is shown, because shops and the
@@ -593,11 +593,11 @@ public class MainMenuManager : MonoBehaviour
 	}
 	public void _FreeGoldButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject acti = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                acti.Call("ChaPing");
+                activity.Call("ChaPing");
             }
         }
         MusicController.Instance.PlayButtonSound();
@@ -611,11 +611,11 @@ public class MainMenuManager : MonoBehaviour
 	}
 	public void _BuyEnergyButton ()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject acti = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
-                acti.Call("ChaPing");
+                activity.Call("ChaPing");
             }
         }
         // 15 gold buys 50 energy. For example, 20 gold and 30 energy become 5 gold and 80 energy.
@@ -647,9 +647,9 @@ public class MainMenuManager : MonoBehaviour
 	public void _CashBundle01()
 	{
 
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -664,9 +664,9 @@ public class MainMenuManager : MonoBehaviour
 	}
 	public void _CashBundle02()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -678,9 +678,9 @@ public class MainMenuManager : MonoBehaviour
 	}
 	public void _CashBundle03()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -693,9 +693,9 @@ public class MainMenuManager : MonoBehaviour
 	}
 	public void _GoldBundle01()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -707,9 +707,9 @@ public class MainMenuManager : MonoBehaviour
 	}
 	public void _GoldBundle02()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -720,9 +720,9 @@ public class MainMenuManager : MonoBehaviour
 	}
 	public void _GoldBundle03()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -738,9 +738,9 @@ public class MainMenuManager : MonoBehaviour
 
 	public void _MegaPack()
 	{
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("ChaPing");
             }
@@ -763,9 +763,9 @@ public class MainMenuManager : MonoBehaviour
 	public void MoreGame()
 	{
 		print("更多游戏");
-        using (AndroidJavaClass _channel = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
-            using (AndroidJavaObject activity = _channel.GetStatic<AndroidJavaObject>("currentActivity"))
+            using (AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
             {
                 activity.Call("MoreGame");
             }
